@@ -2,10 +2,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using Android.App;
 using Android.Content;
-using Android.Locations;
 using Android.Runtime;
 using Android.Util;
-using Android.Webkit;
 using Com.Salesforce.Marketingcloud;
 using Com.Salesforce.Marketingcloud.Messages.Inbox;
 using Com.Salesforce.Marketingcloud.Messages.Push;
@@ -13,7 +11,6 @@ using Com.Salesforce.Marketingcloud.Notifications;
 using Java.Util;
 using NativeMarketingCloudSdk = Com.Salesforce.Marketingcloud.MarketingCloudSdk;
 using NotificationManager = Com.Salesforce.Marketingcloud.Notifications.NotificationManager;
-using EssentialsPlatform = Xamarin.Essentials.Platform;
 
 namespace Plugin.CrossMarketingCloud
 {

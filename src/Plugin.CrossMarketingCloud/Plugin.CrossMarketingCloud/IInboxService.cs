@@ -14,6 +14,11 @@ namespace Plugin.CrossMarketingCloud
         event Action MessageArrivedEvent;
 
         /// <summary>
+        /// Notify that a message has arrived. Only required to be invoked by device implementation when there is a custom protocol in use.
+        /// </summary>
+        void NotifyMessageArrived();
+
+        /// <summary>
         /// Gets all Inbox messages synchronously (unsafe)
         /// </summary>
         /// <returns>List of Inbox Messages</returns>
