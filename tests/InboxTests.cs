@@ -7,6 +7,9 @@ using Xunit;
 
 namespace Plugin.CrossMarketingCloud.Tests
 {
+    /// <summary>
+    /// The inbox jobs through MarketingCloudSdk.CurrentInbox.
+    /// </summary>
     public class InboxTests
     {
         private static readonly DateTime Start = new DateTime(2026, 12, 1, 8, 30, 0, DateTimeKind.Utc);

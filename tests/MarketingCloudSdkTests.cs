@@ -5,6 +5,9 @@ using Xunit;
 
 namespace Plugin.CrossMarketingCloud.Tests
 {
+    /// <summary>
+    /// Initialization, registration and platform access through MarketingCloudSdk.Current.
+    /// </summary>
     public class MarketingCloudSdkTests
     {
         [Fact]

@@ -5,6 +5,9 @@ using Xunit;
 
 namespace Plugin.CrossMarketingCloud.Tests
 {
+    /// <summary>
+    /// The push jobs through MarketingCloudSdk.CurrentPush and InitOnAndroid.
+    /// </summary>
     public class PushTests
     {
         private readonly IPushService _push = MarketingCloudSdk.CurrentPush;
