@@ -31,7 +31,7 @@ namespace Stubs
             IDictionary<string, string> customKeys = null, bool deleted = false)
         {
             InboxMessages.Add(new InboxMessage(id, subject, title, alert, url, sound, ToDate(startDateUtc), ToDate(sendDateUtc), ToDate(endDateUtc),
-                new JavaDictionary(customKeys ?? new Dictionary<string, string>()), deleted));
+                new JavaDictionary<string, string>(customKeys ?? new Dictionary<string, string>()), deleted));
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Plugin.CrossMarketingCloud
                     CustomKeys = nativeMessage.CustomKeys(),
                     NativeMessage = nativeMessage
                 };
-                var customKeys = (Android.Runtime.JavaDictionary)inboxMessage.CustomKeys;
+                var customKeys = (IDictionary<string, string>)inboxMessage.CustomKeys;
                 var customKeyEnumerator = customKeys.GetEnumerator();
                 while (customKeyEnumerator.MoveNext())
                 {

@@ -1,8 +1,9 @@
 // Stand-in for the Marketing Cloud Android SDK's InboxMessage: one inbox message as the server holds it, with its state on the device.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using Android.Runtime;
 using Java.Util;
 
 namespace Com.Salesforce.Marketingcloud.Messages.Inbox
@@ -21,13 +22,13 @@ namespace Com.Salesforce.Marketingcloud.Messages.Inbox
         private readonly Date _startDateUtc;
         private readonly Date _sendDateUtc;
         private readonly Date _endDateUtc;
-        private readonly JavaDictionary _customKeys;
+        private readonly IDictionary<string, string> _customKeys;
         private readonly bool _deleted;
         private string _fetchRequestId;
         private bool _isRead;
         private bool _isDirty;
 
-        internal InboxMessage(string id, string subject, string title, string alert, string url, string sound, Date startDateUtc, Date sendDateUtc, Date endDateUtc, JavaDictionary customKeys, bool deleted)
+        internal InboxMessage(string id, string subject, string title, string alert, string url, string sound, Date startDateUtc, Date sendDateUtc, Date endDateUtc, IDictionary<string, string> customKeys, bool deleted)
         {
             _id = id;
             _subject = subject;
@@ -90,7 +91,7 @@ namespace Com.Salesforce.Marketingcloud.Messages.Inbox
         /// <summary>
         /// The message's custom keys.
         /// </summary>
-        public JavaDictionary CustomKeys() => _customKeys;
+        public IDictionary<string, string> CustomKeys() => _customKeys;
 
         /// <summary>
         /// Whether the message is deleted.
@@ -117,7 +118,7 @@ namespace Com.Salesforce.Marketingcloud.Messages.Inbox
         /// </summary>
         public string _messageHash() =>
             Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(string.Join("\n", _id, _subject, _title, _alert, _url, _sound,
-                _startDateUtc.Time, _sendDateUtc.Time, _endDateUtc.Time, string.Join(",", _customKeys), _deleted))));
+                _startDateUtc.Time, _sendDateUtc.Time, _endDateUtc.Time, string.Join(",", _customKeys.OrderBy(entry => entry.Key)), _deleted))));
 
         internal InboxMessage FetchedBy(string requestId, bool read)
         {
