@@ -1,7 +1,6 @@
 // Stand-in for the Marketing Cloud Android SDK's InboxMessage: one inbox message as the server holds it, with its state on the device.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using Java.Util;
@@ -118,7 +117,7 @@ namespace Com.Salesforce.Marketingcloud.Messages.Inbox
         /// </summary>
         public string _messageHash() =>
             Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(string.Join("\n", _id, _subject, _title, _alert, _url, _sound,
-                _startDateUtc.Time, _sendDateUtc.Time, _endDateUtc.Time, string.Join(",", _customKeys.OrderBy(entry => entry.Key)), _deleted))));
+                _startDateUtc.Time, _sendDateUtc.Time, _endDateUtc.Time, string.Join(",", _customKeys), _deleted))));
 
         internal InboxMessage FetchedBy(string requestId, bool read)
         {
