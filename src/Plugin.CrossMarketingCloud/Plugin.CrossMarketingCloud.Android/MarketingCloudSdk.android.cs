@@ -136,7 +136,7 @@ namespace Plugin.CrossMarketingCloud
         internal class ShouldShowNotificationListener : Java.Lang.Object,
             NotificationManager.IShouldShowNotificationListener
         {
-            public bool ShouldShowNotification(NotificationMessage p0)
+            public bool ShouldShowNotification(NotificationMessage message)
             {
                 return true;
             }
@@ -184,7 +184,7 @@ namespace Plugin.CrossMarketingCloud
 
         private class LaunchIntentProvider : Java.Lang.Object, NotificationManager.INotificationLaunchIntentProvider
         {
-            public PendingIntent GetNotificationPendingIntent(Context p0, NotificationMessage p1)
+            public PendingIntent GetNotificationPendingIntent(Context context, NotificationMessage message)
             {
                 return null;
             }
@@ -193,9 +193,9 @@ namespace Plugin.CrossMarketingCloud
         private class
             NotificationChannelProvider : Java.Lang.Object, NotificationManager.INotificationChannelIdProvider
         {
-            public string GetNotificationChannelId(Context p0, NotificationMessage p1)
+            public string GetNotificationChannelId(Context context, NotificationMessage message)
             {
-                return NotificationManager.CreateDefaultNotificationChannel(p0);
+                return NotificationManager.CreateDefaultNotificationChannel(context);
             }
         }
 

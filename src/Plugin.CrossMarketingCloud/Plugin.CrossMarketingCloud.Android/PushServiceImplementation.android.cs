@@ -39,9 +39,9 @@ namespace Plugin.CrossMarketingCloud
                 _silentPushHandler = silentPushHandler;
             }
 
-            public void SilentPushReceived(IDictionary<string, string> p0)
+            public void SilentPushReceived(IDictionary<string, string> data)
             {
-                _silentPushHandler?.Invoke(p0);
+                _silentPushHandler?.Invoke(data);
             }
         }
     }
