@@ -66,18 +66,18 @@ namespace Plugin.CrossMarketingCloud
                 var customKeyEnumerator = customKeys.GetEnumerator();
                 while (customKeyEnumerator.MoveNext())
                 {
-                    var key = (KeyValuePair<string,string>)customKeyEnumerator.Current!;
-                    if (key.Key.Equals("inboxThumbnail"))
+                    var customKey = customKeyEnumerator.Current;
+                    if (customKey.Key.Equals("inboxThumbnail"))
                     {
-                        inboxMessage.ImageUrl = key.Value;
+                        inboxMessage.ImageUrl = customKey.Value;
                     }
-                    if (key.Key.Equals("messageText"))
+                    if (customKey.Key.Equals("messageText"))
                     {
-                        inboxMessage.Text = key.Value;
+                        inboxMessage.Text = customKey.Value;
                     }
-                    if (key.Key.Equals("customURL"))
+                    if (customKey.Key.Equals("customURL"))
                     {
-                        inboxMessage.CustomUrl = key.Value;
+                        inboxMessage.CustomUrl = customKey.Value;
                     }
                 }
                 inboxMessages.Add(inboxMessage);
