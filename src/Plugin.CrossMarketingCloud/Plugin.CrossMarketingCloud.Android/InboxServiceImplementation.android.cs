@@ -112,8 +112,7 @@ namespace Plugin.CrossMarketingCloud
 
         private DateTime ConvertJavaDateToDateTime(Java.Util.Date javaDate)
         {
-          var baseDateTime=new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-          return baseDateTime.AddMilliseconds(javaDate.Time);
+            return DateTime.UnixEpoch.AddMilliseconds(javaDate.Time);
         }
         internal class RefreshInboxListener : Java.Lang.Object, IInboxMessageManagerInboxRefreshListener
         {
