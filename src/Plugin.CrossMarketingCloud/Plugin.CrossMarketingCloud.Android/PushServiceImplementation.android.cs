@@ -16,8 +16,7 @@ namespace Plugin.CrossMarketingCloud
         {
             get
             {
-                var pushDebugInfo = NativeMarketingCloudSdk.Instance.PushMessageManager.PushDebugInfo;
-                return pushDebugInfo.ToString();
+                return NativeMarketingCloudSdk.Instance.PushMessageManager.PushDebugInfo.ToString();
             }
         }
 
