@@ -64,7 +64,7 @@ namespace Plugin.CrossMarketingCloud
                         NotificationCustomizationOptions.Create(drawable, new LaunchIntentProvider(),
                             new NotificationChannelProvider()))
                     .Build((Context)androidContext);
-            NativeMarketingCloudSdk.Init((Context)androidContext!, config, new InitListener(initCompleteCallback));
+            NativeMarketingCloudSdk.Init((Context)androidContext, config, new InitListener(initCompleteCallback));
         }
 
         /// <inheritdoc/>
